@@ -30,17 +30,17 @@ namespace ProfileCreator
 
         public String GetPageTitle(int nPageIndex)
         {
-            // Page indexes 0 to 4 follow the wizard order: host, add-ons, old or new profile,
-            // profile name, apply. Any other index gets an empty title.
+            // Page indexes 0 to 4 follow frmMain's tabs: welcome, host, add-ons, old or new
+            // profile, summary. Any other index gets an empty title.
             switch (nPageIndex)
             {
-                case 0: //CAD APP
+                case 0: //WELCOME
                     return ProfileUtility.GetMsg(3024);
-                case 1: //ARS Applications
+                case 1: //CAD APP
                     return ProfileUtility.GetMsg(3027);
-                case 2: //OLD/NEW?
+                case 2: //ARS Applications
                     return ProfileUtility.GetMsg(3029);
-                case 3: //PROFILE NAME
+                case 3: //OLD/NEW PROFILE
                     return ProfileUtility.GetMsg(3031);
                 case 4: //APPLY CHANGES
                     return ProfileUtility.GetMsg(3037);
