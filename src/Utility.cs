@@ -542,8 +542,8 @@ namespace ProfileCreator
 
         /// <summary>
         /// Returns null when the product key is absent or lacks ACADVer, Path or R. A non-numeric R
-        /// throws from Convert.ToInt32 and is not caught here. Path is lowercased so that IsFoundIn
-        /// can match it against the lowercased profile values.
+        /// throws from Convert.ToInt32 and is not caught here. Path and the common files folder are
+        /// lowercased so that IsFoundIn can match them against the lowercased profile values.
         /// </summary>
         private static ArsApplicationInfo ReadArsApp(ref RegistryKey readFrom, string zalnoVoProductName, bool forceRead32bit)
         {
@@ -618,6 +618,7 @@ namespace ProfileCreator
                 if (val != null)
                 {
                     commonFilesFolder = val.ToString();
+                    commonFilesFolder = commonFilesFolder.ToLower();
                 }
                 else
                 {
