@@ -17,6 +17,7 @@ namespace ProfileCreator.Tests
         public const string Folder = "/tmp/profilecreator-tests/files/";
         public const string Acad = @"SOFTWARE\Autodesk\AutoCAD\R24.0\ACAD-4101:409";
         public const string AcadProfiles = @"Software\Autodesk\AutoCAD\R24.0\ACAD-4101:409\Profiles\";
+        public const string BricsConfig = @"Software\Bricsys\Bricscad\R20.0.x64\UseCA-421A\Profiles\default\Config";
         public const string Unnamed = "<<unnamed profile>>";
         public static readonly string Desktop = Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory);
         public static readonly string NL = Environment.NewLine;
@@ -56,11 +57,18 @@ namespace ProfileCreator.Tests
             Set(Registry.CurrentUser, AcadProfiles + Unnamed + @"\Variables", "TRUSTEDPATHS", @"C:\T;");
         }
 
-        /// <summary>A package installed in "c:\&lt;name&gt;\", with its common files in "C:\Common\Stars\".</summary>
-        public static void InstallPackage(string name, string version = "7.0", string language = "en", int r = 24, string under = @"SOFTWARE\")
+        /// <summary>A 64-bit BricsCAD V20 whose profile "default" has SRCHPATH.</summary>
+        public static void InstallBricsCad()
+        {
+            Set(Registry.LocalMachine, @"SOFTWARE\Bricsys\Bricscad\R20.0.x64\UseCA-421A", "FullVersion", "20.2.06", "InstallDir", @"C:\Brics");
+            Set(Registry.CurrentUser, BricsConfig, "SRCHPATH", @"C:\S");
+        }
+
+        /// <summary>A package installed in "c:\&lt;name&gt;\" unless a path is given, with its common files in "C:\Common\Stars\".</summary>
+        public static void InstallPackage(string name, string version = "7.0", string language = "en", int r = 24, string under = @"SOFTWARE\", string path = null)
         {
             Set(Registry.LocalMachine, under + @"ZalnoVo\InstSettings\" + name, "ArsVersion", version, "ACADVer", "R24.0",
-                "Path", @"C:\" + name + @"\", "R", r, "CommonFolder", @"C:\Common\Stars\", "Language", language);
+                "Path", path ?? @"C:\" + name + @"\", "R", r, "CommonFolder", @"C:\Common\Stars\", "Language", language);
         }
 
         internal static HostCADApplication Host(ProfileWizardControl wizard, string name)

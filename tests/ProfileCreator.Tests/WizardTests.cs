@@ -50,8 +50,7 @@ namespace ProfileCreator.Tests
             Set(Registry.CurrentUser, AcadProfiles + "arch", "IsPureAcadProfile", 0);
             Set(Registry.LocalMachine, @"SOFTWARE\Wow6432Node\Autodesk\AutoCAD\R19.1\ACAD-D001:409", "ProductName", "AutoCAD 2014", "AcadLocation", @"C:\Acad2014");
             Set(Registry.CurrentUser, @"Software\Autodesk\AutoCAD\R19.1\ACAD-D001:409\Profiles\old", "IsPureAcadProfile", 1);
-            Set(Registry.LocalMachine, @"SOFTWARE\Bricsys\Bricscad\R20.0.x64\UseCA-421A", "FullVersion", "20.2.06", "InstallDir", @"C:\Brics");
-            Set(Registry.CurrentUser, @"Software\Bricsys\Bricscad\R20.0.x64\UseCA-421A\Profiles\default\Config", "SRCHPATH", @"C:\S");
+            InstallBricsCad();
             using (frmMain form = new frmMain())
             {
                 form.Show();
