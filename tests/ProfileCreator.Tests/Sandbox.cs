@@ -24,7 +24,8 @@ namespace ProfileCreator.Tests
 
         public Sandbox()
         {
-            Assert.StartsWith("/tmp/profilecreator-tests/", Environment.GetEnvironmentVariable("MONO_REGISTRY_PATH") + Desktop);
+            Assert.StartsWith("/tmp/profilecreator-tests/", Environment.GetEnvironmentVariable("MONO_REGISTRY_PATH"));
+            Assert.StartsWith("/tmp/profilecreator-tests/", Desktop);
             Registry.LocalMachine.DeleteSubKeyTree("SOFTWARE", false);
             Registry.CurrentUser.DeleteSubKeyTree("Software", false);
             foreach (string dir in new[] { Desktop, Folder })

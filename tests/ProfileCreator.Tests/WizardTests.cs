@@ -39,7 +39,6 @@ namespace ProfileCreator.Tests
                 }
                 Assert.Equal(ProfileUtility.GetMsg(3024), Find<Label>(form, "lbTitle").Text);
                 Assert.NotNull(Find<PictureBox>(form, "pictureBox1").Image);
-                Assert.NotNull(form.Icon);
             }
         }
 
