@@ -412,14 +412,12 @@ namespace ProfileCreator
                 if (Variables != null)
                 {
                     object objTrustedPaths = Variables.GetValue("TRUSTEDPATHS");
-                    // When there is no TRUSTEDPATHS value, no list is created; SECURELOAD is set
-                    // to the string "0" instead.
+                    // When there is no TRUSTEDPATHS value, the list starts empty, so that only the
+                    // package folders become trusted and secure loading stays as it is.
                     if (objTrustedPaths == null)
                     {
-                        string valSecureLoad = "0";
-                        Variables.SetValue("SECURELOAD", valSecureLoad, RegistryValueKind.String);
+                        objTrustedPaths = "";
                     }
-                    else
                     {
                         string valTrustedPaths = (string)objTrustedPaths;
                         valTrustedPaths = valTrustedPaths.ToLower();

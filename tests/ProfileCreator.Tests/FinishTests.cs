@@ -135,7 +135,7 @@ namespace ProfileCreator.Tests
         }
 
         [Fact]
-        public void FoldersAlreadyThereAreKeptAndTrustedPathsFollowsItsStyleOrSecureLoadIsTurnedOff()
+        public void FoldersAlreadyThereAreKeptAndTrustedPathsFollowsItsStyleOrIsStartedWithSecureLoadKept()
         {
             InstallAcad();
             InstallPackage("roads");
@@ -146,8 +146,8 @@ namespace ProfileCreator.Tests
             Assert.True(Choose("AutoCAD 2021", "q").ExecuteCreation());
             Assert.Equal(@"c:\a;c:\roads;c:\common\stars\", Get(Registry.CurrentUser, AcadProfiles + @"p\General", "ACAD"));
             Assert.Equal(@"c:\t;c:\roads\", Get(Registry.CurrentUser, AcadProfiles + @"p\Variables", "TRUSTEDPATHS"));
-            Assert.Equal("0", Get(Registry.CurrentUser, AcadProfiles + @"q\Variables", "SECURELOAD"));
-            Assert.Null(Get(Registry.CurrentUser, AcadProfiles + @"q\Variables", "TRUSTEDPATHS"));
+            Assert.Equal("1", Get(Registry.CurrentUser, AcadProfiles + @"q\Variables", "SECURELOAD"));
+            Assert.Equal(@";c:\roads\", Get(Registry.CurrentUser, AcadProfiles + @"q\Variables", "TRUSTEDPATHS"));
         }
     }
 }
