@@ -106,10 +106,11 @@ namespace ProfileCreator
 
             m_profileWizard.GetSelecterArsApplicationsCount();
             // Page indices match the tab order: 2 is add-on selection, 3 is profile choice and 4
-            // is the summary.
-            if (tabWizard.SelectedIndex == 2 && m_profileWizard.GetSelecterArsApplicationsCount() == 0)
+            // is the summary. On the add-on page Next follows the same rule as a change of the
+            // selection does.
+            if (tabWizard.SelectedIndex == 2)
             {
-                btNext.Enabled = false;
+                lsbARSApp_SelectedIndexChanged(lsbARSApp, EventArgs.Empty);
             }
             else
             {

@@ -95,6 +95,11 @@ namespace ProfileCreator.Tests
                         packages.SetSelected(index(name), true);
                     Assert.Equal(nextEnabled[i], next.Enabled);
                 }
+                foreach (string name in choices[1])
+                    packages.SetSelected(index(name), true);
+                Click(form, "btBack");
+                Click(form, "btNext");
+                Assert.False(next.Enabled);
             }
         }
 
