@@ -493,11 +493,16 @@ namespace ProfileCreator
         /// Copies the whole source profile into a sibling key under the same Profiles key, then
         /// adds the package paths. The copy is made before the compatibility checks, so when this
         /// returns false the new profile still exists as a plain copy. If a key with the new name
-        /// already exists, CreateSubKey opens it and the copied values overwrite its values.
+        /// already exists, CreateSubKey opens it and the copied values overwrite its values. An
+        /// empty name is refused before anything is written, since it names the Profiles key.
         /// </summary>
         public static bool AddArsAppsInNewProfile(List<ArsApplicationInfo> arsApps,
                     CADProfile existingAcadProfile, string newProfileName)
         {
+            if (newProfileName == "")
+            {
+                return false;
+            }
             RegistryKey localMachine = Registry.CurrentUser;
 
             RegistryKey profileKey = localMachine.OpenSubKey(existingAcadProfile.FullRegistryPath);

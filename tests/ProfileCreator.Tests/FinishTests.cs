@@ -111,7 +111,7 @@ namespace ProfileCreator.Tests
         }
 
         [Fact]
-        public void FinishIsRefusedAndWritesNothingWhenThePackagesDisagreeOrDoNotFit()
+        public void FinishIsRefusedAndWritesNothingWhenThePackagesDisagreeOrDoNotFitOrTheNewProfileHasNoName()
         {
             InstallAcad();
             InstallPackage("roads");
@@ -129,6 +129,13 @@ namespace ProfileCreator.Tests
                 wizard.SetCreateShortcut("cad");
                 Assert.False(wizard.ExecuteCreation());
             }
+            ProfileWizardControl unnamedCopy = Choose("AutoCAD 2021", Unnamed);
+            unnamedCopy.setSelectedARSAplicationsList(all.Where(p => p.Name == "roads").ToList());
+            unnamedCopy.setNewProfile("");
+            unnamedCopy.SetCreateShortcut("cad");
+            Assert.False(unnamedCopy.ExecuteCreation());
+            using (RegistryKey profiles = Registry.CurrentUser.OpenSubKey(AcadProfiles))
+                Assert.Single(profiles.GetSubKeyNames());
             Assert.Equal(@"C:\A", Get(Registry.CurrentUser, AcadProfiles + Unnamed + @"\General", "ACAD"));
             Assert.Equal(@"C:\T;", Get(Registry.CurrentUser, AcadProfiles + Unnamed + @"\Variables", "TRUSTEDPATHS"));
             Assert.Empty(Directory.GetFiles(Desktop));
