@@ -339,6 +339,8 @@ namespace ProfileCreator
                 RegistryKey sourceSubKey = sourceKey.OpenSubKey(sourceSubKeyName);
                 RegistryKey destSubKey = destinationKey.CreateSubKey(sourceSubKeyName);
                 RecurseCopyKey(sourceSubKey, destSubKey);
+                sourceSubKey.Close();
+                destSubKey.Close();
             }
         } 
 
@@ -405,8 +407,8 @@ namespace ProfileCreator
                             splits = valACAD.Split(';');
                         }
                         General.SetValue("ACAD", valACAD);
-                        General.Close();
                     }
+                    General.Close();
                 }
                 RegistryKey Variables = localMachine.OpenSubKey(profileRegistryPath + @"\Variables", true);
                 if (Variables != null)
@@ -476,8 +478,8 @@ namespace ProfileCreator
                             splits = valSRCHPATH.Split(';');
                         }
                         Config.SetValue("SRCHPATH", valSRCHPATH);
-                        Config.Close();
                     }
+                    Config.Close();
                 }
             }
 
@@ -507,9 +509,11 @@ namespace ProfileCreator
 
             RegistryKey profileKey = localMachine.OpenSubKey(existingAcadProfile.FullRegistryPath);
             string fullNewProfileKey = existingAcadProfile.GetRegistryPathWithoutProfileName() + "\\" + newProfileName;
-            localMachine.CreateSubKey(fullNewProfileKey);
+            localMachine.CreateSubKey(fullNewProfileKey).Close();
             RegistryKey newProfileKey = localMachine.OpenSubKey(fullNewProfileKey, true);
             RecurseCopyKey(profileKey, newProfileKey);
+            profileKey.Close();
+            newProfileKey.Close();
 
             return AddArsAppsInExistingProfile(arsApps, existingAcadProfile.ApplicationOwner, fullNewProfileKey);
         }
@@ -590,6 +594,7 @@ namespace ProfileCreator
                 }
                 else
                 {
+                    zalnoVo.Close();
                     return null;
                 }
 
@@ -602,6 +607,7 @@ namespace ProfileCreator
                 }
                 else
                 {
+                    zalnoVo.Close();
                     return null;
                 }
 
@@ -613,6 +619,7 @@ namespace ProfileCreator
                 }
                 else
                 {
+                    zalnoVo.Close();
                     return null;
                 }
 
@@ -675,6 +682,7 @@ namespace ProfileCreator
                 retVal.Name = zalnoVoProductName;
                 retVal.R = r;
                 retVal.IsBricsCADApp = isBricsCADApp == 1;
+                zalnoVo.Close();
             }
 
             return retVal;
@@ -760,6 +768,7 @@ namespace ProfileCreator
                     }
                     else
                     {
+                        bricsCAD.Close();
                         return null;
                     }
 
@@ -770,6 +779,7 @@ namespace ProfileCreator
                     }
                     else
                     {
+                        bricsCAD.Close();
                         return null;
                     }
 
@@ -781,6 +791,7 @@ namespace ProfileCreator
                     result.Is64bit = fullRegistryPath.Contains("x64");
                     
                     result.Profiles = ReadBricsCADProfiles(result);
+                    bricsCAD.Close();
                 }
             }
             return result;
@@ -812,6 +823,7 @@ namespace ProfileCreator
                     }
                     else
                     {
+                        acad.Close();
                         return null;
                     }
 
@@ -822,6 +834,7 @@ namespace ProfileCreator
                     }
                     else
                     {
+                        acad.Close();
                         return null;
                     }
 
@@ -830,6 +843,7 @@ namespace ProfileCreator
                     result.FullRegistryPath = fullRegistryPath;
                     result.InstallPath = acadLocation;
                     result.Profiles = ReadAcadProfiles(result);
+                    acad.Close();
                 }
             }
             return result;
@@ -966,6 +980,8 @@ namespace ProfileCreator
                                     apps.Add(acadApp);
                                 }
                             }
+
+                            acadRKey.Close();
                         }
                     }
 
@@ -1007,6 +1023,8 @@ namespace ProfileCreator
                             acadRKey.Close();
                         }
                     }
+
+                    acadMainKey.Close();
                 }
             }
         }
@@ -1031,7 +1049,7 @@ namespace ProfileCreator
 
             // Seek for ZalnoVo Keys
             RegistryKey currentUser = Registry.CurrentUser;
-            RegistryKey profilesKey = currentUser.OpenSubKey(profileRegistryPath);
+            RegistryKey profilesKey = app.IsBricsCAD ? null : currentUser.OpenSubKey(profileRegistryPath);
             if (!app.IsBricsCAD && (profilesKey != null))
             {
                 RegistryKey profKey = profilesKey.OpenSubKey(profileName);
@@ -1082,6 +1100,7 @@ namespace ProfileCreator
                                 {
                                     prof.IsPureAcadProfile = Convert.ToInt32(objIsPureAcadProfile) == 1;
                                 }
+                                profKey.Close();
                             }
                             retVal.Add(prof);
                         }
