@@ -347,8 +347,8 @@ namespace ProfileCreator
         /// <summary>
         /// Returns false and writes nothing unless every package shares ArsVersion, Language and R,
         /// and each one matches the host's bitness and R. True means these checks passed, not that
-        /// a value was written, because a missing key or value is skipped silently. An empty
-        /// package list passes both checks.
+        /// a value was written, because a missing key, ACAD or SRCHPATH value is skipped silently.
+        /// An empty package list passes both checks.
         /// </summary>
         private static bool AddArsAppsInExistingProfile(List<ArsApplicationInfo> arsApps, HostCADApplication adesk, string profileRegistryPath)
         {
