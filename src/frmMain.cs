@@ -222,11 +222,11 @@ namespace ProfileCreator
 
             bool langFlag = false;
             bool verFlag = false;
-            string firstLanguage = "";
+            string firstLanguage = null;
             string firstVersion = "";
             foreach (ArsApplicationInfo ai in selectedArsApplications)
             {
-                if (firstLanguage == "")
+                if (firstLanguage == null)
                 {
                     firstLanguage = ai.Language;
                 }

@@ -78,16 +78,21 @@ namespace ProfileCreator.Tests
             InstallPackage("ceste", language: "hr");
             InstallPackage("bridges", version: "7.1");
             InstallPackage("old", version: "6.1");
+            InstallPackage("plain", language: "");
             using (frmMain form = new frmMain())
             {
                 form.Show();
                 Click(form, "btNext", 2);
                 ListBox packages = Find<ListBox>(form, "lsbARSApp");
-                Assert.Equal(new[] { "bridges (64bit)", "ceste (64bit)", "pipes (64bit)", "roads (64bit)" }, Items(packages));
+                Assert.Equal(new[] { "bridges (64bit)", "ceste (64bit)", "pipes (64bit)", "plain (64bit)", "roads (64bit)" }, Items(packages));
                 Func<string, int> index = name => packages.FindStringExact(name + " (64bit)");
+                // The package without a language goes first, as the registry may list it.
+                object plain = packages.Items[index("plain")];
+                packages.Items.Remove(plain);
+                packages.Items.Insert(0, plain);
                 Button next = Find<Button>(form, "btNext");
-                string[][] choices = { new[] { "roads", "pipes" }, new[] { "roads", "ceste" }, new[] { "roads", "bridges" }, new string[0] };
-                bool[] nextEnabled = { true, false, false, false };
+                string[][] choices = { new[] { "roads", "pipes" }, new[] { "roads", "ceste" }, new[] { "roads", "bridges" }, new[] { "plain", "roads" }, new string[0] };
+                bool[] nextEnabled = { true, false, false, false, false };
                 for (int i = 0; i < choices.Length; i++)
                 {
                     packages.ClearSelected();
