@@ -374,10 +374,10 @@ namespace ProfileCreator
             }
 
             // Все, всё готово чтобы добавить в профиль нужные строки
-            RegistryKey localMachine = Registry.CurrentUser;
+            RegistryKey currentUser = Registry.CurrentUser;
             if (!adesk.IsBricsCAD)
             {
-                RegistryKey General = localMachine.OpenSubKey(profileRegistryPath + @"\General", true);
+                RegistryKey General = currentUser.OpenSubKey(profileRegistryPath + @"\General", true);
                 if (General != null)
                 {
                     object objACAD = General.GetValue("ACAD");
@@ -410,7 +410,7 @@ namespace ProfileCreator
                     }
                     General.Close();
                 }
-                RegistryKey Variables = localMachine.OpenSubKey(profileRegistryPath + @"\Variables", true);
+                RegistryKey Variables = currentUser.OpenSubKey(profileRegistryPath + @"\Variables", true);
                 if (Variables != null)
                 {
                     object objTrustedPaths = Variables.GetValue("TRUSTEDPATHS");
@@ -452,7 +452,7 @@ namespace ProfileCreator
             {
                 // BricsCAD profiles get only the SRCHPATH update; this branch has no trusted-path
                 // step.
-                RegistryKey Config = localMachine.OpenSubKey(profileRegistryPath + @"\Config", true);
+                RegistryKey Config = currentUser.OpenSubKey(profileRegistryPath + @"\Config", true);
                 if (Config != null)
                 {
                     object objSRCHPATH = Config.GetValue("SRCHPATH");
@@ -505,12 +505,12 @@ namespace ProfileCreator
             {
                 return false;
             }
-            RegistryKey localMachine = Registry.CurrentUser;
+            RegistryKey currentUser = Registry.CurrentUser;
 
-            RegistryKey profileKey = localMachine.OpenSubKey(existingAcadProfile.FullRegistryPath);
+            RegistryKey profileKey = currentUser.OpenSubKey(existingAcadProfile.FullRegistryPath);
             string fullNewProfileKey = existingAcadProfile.GetRegistryPathWithoutProfileName() + "\\" + newProfileName;
-            localMachine.CreateSubKey(fullNewProfileKey).Close();
-            RegistryKey newProfileKey = localMachine.OpenSubKey(fullNewProfileKey, true);
+            currentUser.CreateSubKey(fullNewProfileKey).Close();
+            RegistryKey newProfileKey = currentUser.OpenSubKey(fullNewProfileKey, true);
             RecurseCopyKey(profileKey, newProfileKey);
             profileKey.Close();
             newProfileKey.Close();
