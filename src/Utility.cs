@@ -695,7 +695,6 @@ namespace ProfileCreator
         public static void GetZalnoVoApplications(ref List<ArsApplicationInfo> apps)
         {
             RegistryKey localMachine = Registry.LocalMachine;
-            RegistryKey currentUser = Registry.CurrentUser;
 
             // Check 64bit applications
             if (SysUtility.IsOS64Bit())
@@ -856,7 +855,6 @@ namespace ProfileCreator
         public static void GetBricsysApplications(ref List<HostCADApplication> apps)
         {
             RegistryKey localMachine = Registry.LocalMachine;
-            RegistryKey currentUser = Registry.CurrentUser;
 
             // Check 64bit versions
             if (SysUtility.IsOS64Bit())
@@ -900,7 +898,6 @@ namespace ProfileCreator
                 }
             }
 
-            bool is64 = SysUtility.IsOS64Bit();
             {
                 RegistryKey bricsCADMainKey = localMachine.OpenSubKey(@"SOFTWARE\Bricsys\Bricscad");
                 if (bricsCADMainKey != null)
@@ -946,7 +943,6 @@ namespace ProfileCreator
         public static void GetAutodeskApplications(ref List<HostCADApplication> apps)
         {
             RegistryKey localMachine = Registry.LocalMachine;
-            RegistryKey currentUser = Registry.CurrentUser;
 
             // Check 64bit applications
             if (SysUtility.IsOS64Bit())
