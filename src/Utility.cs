@@ -704,11 +704,11 @@ namespace ProfileCreator
                 {
                     foreach (string zalnoVoProductName in zalnoVo.GetSubKeyNames()) // e.g. ZalnoVo V 6.1
                     {
-                        ArsApplicationInfo w = ReadArsApp(ref zalnoVo, zalnoVoProductName, true);
-                        if (w != null)
+                        ArsApplicationInfo arsApp = ReadArsApp(ref zalnoVo, zalnoVoProductName, true);
+                        if (arsApp != null)
                         {
-                            w.Is64bit = false;
-                            apps.Add(w);
+                            arsApp.Is64bit = false;
+                            apps.Add(arsApp);
                         }
                     }
 
@@ -724,11 +724,11 @@ namespace ProfileCreator
                     {
                         foreach (string zalnoVoProductName in zalnoVo.GetSubKeyNames()) // e.g. ZalnoVo V 6.1
                         {
-                            ArsApplicationInfo w = ReadArsApp(ref zalnoVo, zalnoVoProductName, false);
-                            if (w != null)
+                            ArsApplicationInfo arsApp = ReadArsApp(ref zalnoVo, zalnoVoProductName, false);
+                            if (arsApp != null)
                             {
-                                w.Is64bit = is64bit;
-                                apps.Add(w);
+                                arsApp.Is64bit = is64bit;
+                                apps.Add(arsApp);
                             }
                         }
 
