@@ -420,32 +420,30 @@ namespace ProfileCreator
                     {
                         objTrustedPaths = "";
                     }
+                    string valTrustedPaths = (string)objTrustedPaths;
+                    valTrustedPaths = valTrustedPaths.ToLower();
+                    string[] splits = valTrustedPaths.Split(';');
+                    foreach (ArsApplicationInfo arsApp1 in arsApps)
                     {
-                        string valTrustedPaths = (string)objTrustedPaths;
-                        valTrustedPaths = valTrustedPaths.ToLower();
-                        string[] splits = valTrustedPaths.Split(';');
-                        foreach (ArsApplicationInfo arsApp1 in arsApps)
+                        // Проверим install path
+                        if (!IsFoundIn(ref splits, arsApp1.InstallPath))
                         {
-                            // Проверим install path
-                            if (!IsFoundIn(ref splits, arsApp1.InstallPath))
+                            // Keeps the separator style of the stored value: "c:\a;" becomes
+                            // "c:\a;c:\pkg\;", while "c:\a" becomes "c:\a;c:\pkg\".
+                            if ((valTrustedPaths.Length > 0) && (valTrustedPaths[valTrustedPaths.Length - 1] == ';'))
                             {
-                                // Keeps the separator style of the stored value: "c:\a;" becomes
-                                // "c:\a;c:\pkg\;", while "c:\a" becomes "c:\a;c:\pkg\".
-                                if ((valTrustedPaths.Length > 0) && (valTrustedPaths[valTrustedPaths.Length - 1] == ';'))
-                                {
-                                    valTrustedPaths += arsApp1.InstallPath;
-                                    valTrustedPaths += ";";
-                                }
-                                else
-                                {
-                                    valTrustedPaths += ";";
-                                    valTrustedPaths += arsApp1.InstallPath;
-                                }
+                                valTrustedPaths += arsApp1.InstallPath;
+                                valTrustedPaths += ";";
+                            }
+                            else
+                            {
+                                valTrustedPaths += ";";
+                                valTrustedPaths += arsApp1.InstallPath;
                             }
                         }
-                        Variables.SetValue("TRUSTEDPATHS", valTrustedPaths);
-                        Variables.Close();
                     }
+                    Variables.SetValue("TRUSTEDPATHS", valTrustedPaths);
+                    Variables.Close();
                 }
             }
             else
