@@ -166,7 +166,7 @@ namespace ProfileCreator
             foreach (ArsApplicationInfo info in m_SelectedArsApplicationList)
                 strAllArsApps += info.Name + Environment.NewLine;
 
-            strAllArsApps = strAllArsApps + strHeader + "";
+            strAllArsApps = strAllArsApps + strHeader;
 
             return strResume + strAllArsApps;
         }
